@@ -494,10 +494,14 @@ namespace FreeVoiceRecorder
             releasePlay();
 
             // The Stop button is enabled only while recording, so this ends an active capture
-            // before the form goes away.
+            // before the form goes away. The stopped callback would be posted to a message loop
+            // that ends with this form, so it is run here once the capture thread has ended.
             if (stopButton.Enabled)
             {
+                capture.RecordingStopped -= OnRecordingStopped;
                 stopButton_Click(null, null);
+                capture.Dispose();
+                OnRecordingStopped(capture, new StoppedEventArgs());
             }
         }
 

@@ -271,12 +271,14 @@ namespace FreeVoiceRecorder.Tests
             Get<Button>("recordButton").PerformClick();
             Pump(300);
             form.Close();
-            Pump(1000);
+            // Nothing is pumped before the checks: the program's message loop ends with the form.
             Assert.StartsWith("Status (Recording Stopped): Successfully completed", shown.Single());
             using (var reader = new WaveFileReader(path))
             {
                 Assert.InRange(reader.TotalTime.TotalSeconds, 0.1, 0.5);
             }
+            Pump(200);
+            Assert.Single(shown);
         }
 
         [Fact]
