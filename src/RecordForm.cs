@@ -341,9 +341,8 @@ namespace FreeVoiceRecorder
             // buffer the string is still null, TryParse fails, and the method returns.
             synchronizationContext.Post(s => { masterPeakValue = selectedDevice.AudioMeterInformation.MasterPeakValue.ToString(); }, null);
 
-            string strTemp=masterPeakValue;
             float fTemp = 0.0f;
-            if (!float.TryParse(strTemp, out fTemp))
+            if (!float.TryParse(masterPeakValue, out fTemp))
             {
                 return;
             }
