@@ -341,16 +341,16 @@ namespace FreeVoiceRecorder
             // buffer the string is still null, TryParse fails, and the method returns.
             synchronizationContext.Post(s => { masterPeakValue = selectedDevice.AudioMeterInformation.MasterPeakValue.ToString(); }, null);
 
-            float fTemp = 0.0f;
-            if (!float.TryParse(masterPeakValue, out fTemp))
+            float fPeakValue = 0.0f;
+            if (!float.TryParse(masterPeakValue, out fPeakValue))
             {
                 return;
             }
 
             // The peak scalar runs from 0 to 1, and the progress bar defaults to 0..100. For
             // example, 0.237 becomes 23.7, which truncates to 23.
-            fTemp = fTemp * 100;
-            int iLevel = (int)fTemp;
+            fPeakValue = fPeakValue * 100;
+            int iLevel = (int)fPeakValue;
 
             // Make sure the iLevel value is within the correct range 
             if (iLevel >= peakProgressBar.Minimum && iLevel <= peakProgressBar.Maximum && iLevel != peakProgressBar.Value)
